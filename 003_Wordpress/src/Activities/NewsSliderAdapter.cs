@@ -300,7 +300,7 @@ public class NewsSliderAdapter : ListViewAdapter
 
                     // The interstitial loads only when the stored counter equals 8; every other
                     // bind adds one. Starting from 0, binds one to eight raise it to 8, and the
-                    // ninth bind loads the ad.
+                    // ninth bind loads the ad, which resets the counter to 1.
                     if (Function.Pref.GetInt("SwipeAdsCount", 0) == 8)
                     {
                         await Task.Run(() =>
@@ -313,7 +313,7 @@ public class NewsSliderAdapter : ListViewAdapter
                             {
                             }
 
-                            Function.Pref.GetInt("SwipeAdsCount", 0);
+                            Function.Pref.Edit()?.PutInt("SwipeAdsCount", 1)?.Apply();
                         }).ConfigureAwait(false);
                     }
                     else

@@ -1,5 +1,4 @@
 using AngleSharp.Dom;
-using Org.Apache.Http.Client;
 using System;
 
 namespace Wordpress.Fragments
@@ -19,5 +18,10 @@ namespace Wordpress.Fragments
         public ReadOnlyMemory<char> ?outCome { get; set; }
         public ReadOnlyMemory<char> ?matchTime { get; set; }
         public ReadOnlyMemory<char> ?detailsLink { get; set; }
+
+        // Two cards with the same text in every field are the same match.
+        string Key => $"{teamOne}|{teamTwo}|{penaltiesScore}|{teamOnePic}|{teamTwoPic}|{outCome}|{matchTime}|{detailsLink}";
+        public override bool Equals(object obj) => obj is LiveScoreModel other && Key == other.Key;
+        public override int GetHashCode() => Key.GetHashCode();
     }
 }

@@ -19,7 +19,6 @@ using Wordpress.ViewPager2;
 using Colors = Android.Graphics.Color;
 using Debug = System.Diagnostics.Debug;
 using LinearLayout = Android.Widget.LinearLayout;
-using LinkMovementMethod = Android.Text.Method.LinkMovementMethod;
 using Snackbar = Google.Android.Material.Snackbar.Snackbar;
 using TextView = Android.Widget.TextView;
 using Toast = Android.Widget.Toast;

@@ -18,8 +18,7 @@ using Google.Android.Material.BottomSheet;
 using Google.Android.Material.TextView;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Networking;
-using Wordpress.Helpers.Function;
-using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
+using static Wordpress.Helpers.Function;
 
 namespace Wordpress.Fragments;
 
