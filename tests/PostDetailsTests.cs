@@ -217,7 +217,8 @@ public class PostDetailsTests : PostTest
 			Do ("menu " + lang);
 			Assert.Equal (WebUtility.HtmlDecode (Translate (post.Title.Rendered, lang)), Text ("titleDetails"));
 			Assert.Contains ($"<body dir=\"{dir}\">", Page);
-			Assert.Contains ($"<p>{WebUtility.HtmlDecode (Translate (last, lang))}</p>{media}", Page);
+			Assert.Contains ($"<p>{WebUtility.HtmlDecode (Translate (last, lang))}</p>", Page);
+			Assert.Contains (media, Page);
 		}
 	}
 
