@@ -23,8 +23,6 @@ namespace Android.Graphics
 			Right = right;
 			Bottom = bottom;
 		}
-		public int Width () => Right - Left;
-		public int Height () => Bottom - Top;
 		public override string ToString () => $"Rect({Left}, {Top} - {Right}, {Bottom})";
 	}
 
@@ -44,8 +42,6 @@ namespace Android.Graphics
 		}
 		public float Width () => Right - Left;
 		public float Height () => Bottom - Top;
-		public float CenterX () => (Left + Right) / 2;
-		public float CenterY () => (Top + Bottom) / 2;
 		public override string ToString () => $"RectF({Left}, {Top}, {Right}, {Bottom})";
 	}
 }
