@@ -11,9 +11,7 @@ namespace Android.Gms.Ads
 {
 	public static partial class MobileAds
 	{
-		public static bool Initialized { get; private set; }
-
-		public static void Initialize (Context context) => Initialized = true;
+		public static void Initialize (Context context) { }
 	}
 
 	public partial class AdRequest : Java.Lang.Object
@@ -31,7 +29,6 @@ namespace Android.Gms.Ads
 	public abstract partial class AdListener : Java.Lang.Object
 	{
 		public virtual void OnAdLoaded () { }
-		public virtual void OnAdFailedToLoad (LoadAdError error) { }
 	}
 
 	[Register ("com/google/android/gms/ads/AdView")]
@@ -41,8 +38,6 @@ namespace Android.Gms.Ads
 
 		public AdListener AdListener { get; set; }
 		public bool IsLoaded { get; private set; }
-		public bool IsPaused { get; private set; }
-		public bool IsDestroyed { get; private set; }
 
 		public void LoadAd (AdRequest request)
 		{
@@ -52,9 +47,9 @@ namespace Android.Gms.Ads
 			});
 		}
 
-		public void Pause () => IsPaused = true;
-		public void Resume () => IsPaused = false;
-		public void Destroy () => IsDestroyed = true;
+		public void Pause () { }
+		public void Resume () { }
+		public void Destroy () { }
 
 		internal override void Describe (StringBuilder line) => line.Append (IsLoaded ? " [loaded]" : " [empty]");
 	}
@@ -65,7 +60,6 @@ namespace Android.Gms.Ads.Interstitial
 	public abstract partial class InterstitialCallback : Java.Lang.Object
 	{
 		public virtual void OnAdLoaded (InterstitialAd interstitialAd) { }
-		public virtual void OnAdFailedToLoad (LoadAdError error) { }
 	}
 
 	public partial class InterstitialAd : Java.Lang.Object

@@ -20,7 +20,6 @@ namespace Android.Gms.Ads.Initialization
 
 	public partial interface IOnInitializationCompleteListener
 	{
-		void OnInitializationComplete (IInitializationStatus initializationStatus);
 	}
 }
 
@@ -28,8 +27,6 @@ namespace Android.Gms.Ads.Rewarded
 {
 	public partial interface IRewardItem
 	{
-		int Amount { get; }
-		string Type { get; }
 	}
 
 	public abstract partial class RewardedAdLoadCallback : Java.Lang.Object

@@ -107,12 +107,6 @@ namespace AndroidX.Fragment.App
 
 		internal FragmentTransaction (FragmentManager manager) { this.manager = manager; }
 
-		public FragmentTransaction Add (Fragment fragment, string tag)
-		{
-			ops.Add (() => manager.Add (fragment, tag, null));
-			return this;
-		}
-
 		public FragmentTransaction Remove (Fragment fragment)
 		{
 			ops.Add (() => manager.Remove (fragment));
@@ -135,10 +129,8 @@ namespace AndroidX.Fragment.App
 		public Bundle Arguments { get; set; }
 		public string Tag { get; internal set; }
 		public FragmentActivity Activity { get; internal set; }
-		public Context Context => Activity;
 		public Android.Views.View View { get; private set; }
 		internal ViewGroup Container;
-		public bool IsAdded => Activity != null;
 		public bool MenuVisibility { get; private set; } = true;
 
 		public bool HasOptionsMenu

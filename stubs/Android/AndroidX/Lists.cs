@@ -15,23 +15,18 @@ namespace AndroidX.RecyclerView.Widget
 	public partial class RecyclerView : ViewGroup
 	{
 		Adapter adapter;
-		LayoutManager layout;
 
 		public RecyclerView (Context context) : base (context) { }
 
 		public bool HasFixedSize { get; set; }
 
-		public Adapter GetAdapter () => adapter;
 		public virtual void SetAdapter (Adapter value)
 		{
-			adapter?.Lists.Remove (this);
 			adapter = value;
-			adapter?.Lists.Add (this);
 			Rebind ();
 		}
 
-		public LayoutManager GetLayoutManager () => layout;
-		public virtual void SetLayoutManager (LayoutManager value) => layout = value;
+		public virtual void SetLayoutManager (LayoutManager value) { }
 
 		// Makes and binds a holder for every item.
 		internal void Rebind ()
@@ -49,14 +44,10 @@ namespace AndroidX.RecyclerView.Widget
 
 		public abstract partial class Adapter : Java.Lang.Object
 		{
-			internal readonly List<RecyclerView> Lists = new ();
-
 			public abstract int ItemCount { get; }
 			public abstract ViewHolder OnCreateViewHolder (ViewGroup parent, int viewType);
 			public abstract void OnBindViewHolder (ViewHolder holder, int position);
 			public virtual int GetItemViewType (int position) => 0;
-
-			public void NotifyDataSetChanged () => Lists.ToList ().ForEach (l => l.Rebind ());
 		}
 
 		public abstract partial class ViewHolder : Java.Lang.Object
@@ -65,8 +56,6 @@ namespace AndroidX.RecyclerView.Widget
 
 			public Android.Views.View ItemView { get; }
 			public int AbsoluteAdapterPosition { get; internal set; } = -1;
-			public int BindingAdapterPosition => AbsoluteAdapterPosition;
-			public int LayoutPosition => AbsoluteAdapterPosition;
 		}
 
 		public abstract partial class LayoutManager : Java.Lang.Object
@@ -89,14 +78,11 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 
 		public SwipeRefreshLayout (Context context) : base (context) { }
 
-		public bool Refreshing { get; set; }
-
 		public virtual void SetOnRefreshListener (IOnRefreshListener value) => listener = value;
 
-		// The pull-down gesture: the spinner shows and the listener is told.
+		// The pull-down gesture: the listener is told.
 		internal void Pull ()
 		{
-			Refreshing = true;
 			listener?.OnRefresh ();
 		}
 

@@ -41,7 +41,6 @@ namespace Android.App
 
 		public Intent Intent { get; set; }
 		public string Title { get; set; }
-		public bool IsFinishing { get; private set; }
 		public bool IsDestroyed => postCreated && State == 0;
 		internal View ContentView { get; private set; }
 		internal MenuBuilder Menu { get; private set; }
@@ -63,11 +62,7 @@ namespace Android.App
 		public T FindViewById<T> (int id) where T : View => ContentView?.FindViewById<T> (id);
 		public void RunOnUiThread (Action action) => MainThread.BeginInvokeOnMainThread (action);
 
-		public virtual void Finish ()
-		{
-			IsFinishing = true;
-			Device.Finish (this);
-		}
+		public virtual void Finish () => Device.Finish (this);
 
 		public virtual void Recreate () => Device.Recreate (this);
 
@@ -123,10 +118,9 @@ namespace Android.App
 	{
 		internal Action Dismissed;
 
-		public Dialog (Context context) { Context = context; }
+		public Dialog (Context context) { }
 		public Dialog (Context context, int themeResId) : this (context) { }
 
-		public Context Context { get; }
 		internal View ContentView { get; private set; }
 		public bool IsShowing => Device.Dialogs.Contains (this);
 
@@ -145,7 +139,6 @@ namespace Android.App
 
 	public partial class AlertDialog : Dialog
 	{
-		public AlertDialog (Context context) : base (context) { }
 		public AlertDialog (Context context, int themeResId) : base (context, themeResId) { }
 	}
 

@@ -1,6 +1,5 @@
 // Stands in for Android.Content and Android.OS: contexts, intents, bundles, resources and SharedPreferences kept in an XML file under the app's data folder.
 using System.Xml.Linq;
-using Android.App;
 using Android.Content.Res;
 using Android.Host;
 
@@ -11,7 +10,6 @@ namespace Android.Content
 	public partial class Context
 	{
 		public virtual Resources Resources => Resources.Instance;
-		public virtual Context ApplicationContext => Application.Context;
 		public string GetString (int resId) => Resources.GetString (resId);
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) => SharedPreferences.Get (name);
 		public virtual void StartActivity (Intent intent) => Device.Start (intent);
@@ -35,7 +33,6 @@ namespace Android.Content
 		string GetString (string key, string defValue);
 		int GetInt (string key, int defValue);
 		bool GetBoolean (string key, bool defValue);
-		bool Contains (string key);
 		ISharedPreferencesEditor Edit ();
 	}
 
@@ -44,9 +41,7 @@ namespace Android.Content
 		ISharedPreferencesEditor PutString (string key, string value);
 		ISharedPreferencesEditor PutInt (string key, int value);
 		ISharedPreferencesEditor PutBoolean (string key, bool value);
-		ISharedPreferencesEditor Remove (string key);
 		void Apply ();
-		bool Commit ();
 	}
 
 	// One store per name, in DataDir/shared_prefs/<name>.xml as Android keeps them.
@@ -81,7 +76,6 @@ namespace Android.Content
 		public string GetString (string key, string defValue) => Read (key, defValue);
 		public int GetInt (string key, int defValue) => Read (key, defValue);
 		public bool GetBoolean (string key, bool defValue) => Read (key, defValue);
-		public bool Contains (string key) { lock (map) return map.ContainsKey (key); }
 		public ISharedPreferencesEditor Edit () => new Editor (this);
 
 		void Save ()
@@ -99,21 +93,18 @@ namespace Android.Content
 			public ISharedPreferencesEditor PutString (string key, string value) => Put (key, value);
 			public ISharedPreferencesEditor PutInt (string key, int value) => Put (key, value);
 			public ISharedPreferencesEditor PutBoolean (string key, bool value) => Put (key, value);
-			public ISharedPreferencesEditor Remove (string key) => Put (key, null);
 			ISharedPreferencesEditor Put (string key, object value)
 			{
 				changes [key] = value;
 				return this;
 			}
-			public void Apply () => Commit ();
-			public bool Commit ()
+			public void Apply ()
 			{
 				lock (prefs.map) {
 					foreach (var kv in changes)
 						if (kv.Value == null) prefs.map.Remove (kv.Key); else prefs.map [kv.Key] = kv.Value;
 					prefs.Save ();
 				}
-				return true;
 			}
 		}
 	}

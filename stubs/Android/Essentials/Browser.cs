@@ -16,7 +16,7 @@ namespace Microsoft.Maui.ApplicationModel
 
 namespace Microsoft.Maui.Networking
 {
-	public enum ConnectionProfile { Unknown = 0, Bluetooth = 1, Cellular = 2, Ethernet = 3, WiFi = 4 }
+	public enum ConnectionProfile { WiFi = 4 }
 
 	public static partial class Connectivity
 	{

@@ -8,8 +8,6 @@ namespace Microsoft.Maui.ApplicationModel
 {
 	public static partial class MainThread
 	{
-		public static bool IsMainThread => Device.IsMain;
-
 		// Runs at once on the main thread; queued for it from any other thread.
 		public static void BeginInvokeOnMainThread (Action action)
 		{
@@ -35,7 +33,6 @@ namespace Microsoft.Maui.ApplicationModel
 	public static partial class Platform
 	{
 		public static Context AppContext => Application.Context;
-		public static Activity CurrentActivity => Device.Current;
 
 		public static void Init (Activity activity, Bundle bundle) { }
 	}
@@ -48,11 +45,10 @@ namespace Microsoft.Maui.ApplicationModel
 
 namespace Microsoft.Maui.Networking
 {
-	public enum NetworkAccess { Unknown = 0, None = 1, Local = 2, ConstrainedInternet = 3, Internet = 4 }
+	public enum NetworkAccess { None = 1, Internet = 4 }
 
-	public partial class ConnectivityChangedEventArgs (NetworkAccess access) : EventArgs
+	public partial class ConnectivityChangedEventArgs : EventArgs
 	{
-		public NetworkAccess NetworkAccess => access;
 	}
 
 	public static partial class Connectivity
@@ -61,6 +57,6 @@ namespace Microsoft.Maui.Networking
 
 		public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
 
-		internal static void Raise () => ConnectivityChanged?.Invoke (null, new ConnectivityChangedEventArgs (NetworkAccess));
+		internal static void Raise () => ConnectivityChanged?.Invoke (null, new ConnectivityChangedEventArgs ());
 	}
 }

@@ -9,13 +9,8 @@ namespace Bumptech.Glide.Request
 	public partial class RequestOptions : Java.Lang.Object
 	{
 		internal int placeholder, error;
-		internal bool centerCrop;
 
-		public RequestOptions CenterCrop ()
-		{
-			centerCrop = true;
-			return this;
-		}
+		public RequestOptions CenterCrop () => this;
 
 		public RequestOptions Placeholder (int resourceId)
 		{

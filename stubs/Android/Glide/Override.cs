@@ -1,14 +1,8 @@
-// Stands in for Glide's RequestBuilder.Override: the size the image is to be scaled to is kept with the request.
+// Stands in for Glide's RequestBuilder.Override: nothing is drawn, so no image is scaled.
 namespace Bumptech.Glide
 {
 	public partial class RequestBuilder
 	{
-		internal (int Width, int Height) size;
-
-		public RequestBuilder Override (int width, int height)
-		{
-			size = (width, height);
-			return this;
-		}
+		public RequestBuilder Override (int width, int height) => this;
 	}
 }

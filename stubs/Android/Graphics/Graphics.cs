@@ -16,13 +16,6 @@ namespace Android.Graphics
 		public int Left, Top, Right, Bottom;
 
 		public Rect () { }
-		public Rect (int left, int top, int right, int bottom)
-		{
-			Left = left;
-			Top = top;
-			Right = right;
-			Bottom = bottom;
-		}
 		public override string ToString () => $"Rect({Left}, {Top} - {Right}, {Bottom})";
 	}
 
@@ -30,7 +23,6 @@ namespace Android.Graphics
 	{
 		public float Left, Top, Right, Bottom;
 
-		public RectF () { }
 		public RectF (float left, float top, float right, float bottom) { Set (left, top, right, bottom); }
 		public RectF (RectF r) { Set (r.Left, r.Top, r.Right, r.Bottom); }
 		public void Set (float left, float top, float right, float bottom)
@@ -50,7 +42,6 @@ namespace Android.Graphics.Drawables
 {
 	public partial class Drawable : Java.Lang.Object
 	{
-		public Drawable () { }
 		protected Drawable (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		// android.graphics.PixelFormat.TRANSPARENT: a plain drawable draws nothing.

@@ -123,16 +123,6 @@ namespace Android.Host
 			return ran;
 		}
 
-		public static bool PumpUntil (Func<bool> done, int timeoutMs = 15000)
-		{
-			var end = Environment.TickCount64 + timeoutMs;
-			while (!done ()) {
-				if (Environment.TickCount64 > end) return false;
-				Pump (20);
-			}
-			return true;
-		}
-
 		static int BusyThreads
 		{
 			get

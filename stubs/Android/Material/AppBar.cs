@@ -24,7 +24,7 @@ namespace Android.Content.Res
 
 namespace Android.OS
 {
-	public enum BuildVersionCodes { Lollipop = 21, UpsideDownCake = 34 }
+	public enum BuildVersionCodes { UpsideDownCake = 34 }
 
 	public static partial class Build
 	{
@@ -48,19 +48,17 @@ namespace Android.Views
 
 namespace Android.Views.Animations
 {
-	// An animation read from res/anim: its kind (rotate, scale ...) and duration.
+	// An animation read from res/anim.
 	public partial class Animation : Java.Lang.Object
 	{
-		public string Kind { get; internal set; }
-		public long Duration { get; internal set; }
 	}
 
 	public static partial class AnimationUtils
 	{
 		public static Animation LoadAnimation (Context context, int id)
 		{
-			var xml = Res.Xml (id);
-			return new Animation { Kind = xml.Name.LocalName, Duration = long.TryParse (xml.Attribute (Res.Android + "duration")?.Value, out var d) ? d : 0 };
+			Res.Xml (id); // as on Android, the resource must be there
+			return new Animation ();
 		}
 	}
 }
@@ -73,20 +71,14 @@ namespace AndroidX.CoordinatorLayout.Widget
 
 namespace AndroidX.AppCompat.Widget
 {
-	public partial class Toolbar (Context context) : ViewGroup (context)
-	{
-		public string Title { get; set; }
-	}
+	public partial class Toolbar (Context context) : ViewGroup (context);
 }
 
 namespace AndroidX.AppCompat.App
 {
 	public partial class ActionBar : Java.Lang.Object
 	{
-		internal AndroidX.AppCompat.Widget.Toolbar Toolbar;
-		public bool DisplayHomeAsUpEnabled { get; private set; }
-
-		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
+		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { }
 	}
 
 	public partial class AppCompatActivity
@@ -95,8 +87,7 @@ namespace AndroidX.AppCompat.App
 
 		public void SetSupportActionBar (AndroidX.AppCompat.Widget.Toolbar toolbar)
 		{
-			SupportActionBar = toolbar == null ? null : new ActionBar { Toolbar = toolbar };
-			if (toolbar != null) toolbar.Title = Title;
+			SupportActionBar = toolbar == null ? null : new ActionBar ();
 		}
 
 		// Without shared-element transitions this finishes the activity.
@@ -130,9 +121,7 @@ namespace Google.Android.Material.AppBar
 	[Register ("com/google/android/material/appbar/CollapsingToolbarLayout")]
 	public partial class CollapsingToolbarLayout (Context context) : FrameLayout (context)
 	{
-		public string Title { get; private set; }
-
-		public void SetTitle (string title) => Title = title;
+		public void SetTitle (string title) { }
 	}
 
 	[Register ("com/google/android/material/appbar/MaterialToolbar")]

@@ -41,7 +41,6 @@ namespace Google.Android.Material.Snackbar
 	public partial class Snackbar : Java.Lang.Object
 	{
 		public const int LengthShort = -1;
-		public const int LengthLong = 0;
 		string text;
 
 		// As Android does, the bar needs a view that is on a screen.

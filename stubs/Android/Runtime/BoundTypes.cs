@@ -7,7 +7,6 @@ namespace Android.Content
 	public partial class Context : Java.Lang.Object
 	{
 		public Context () { }
-		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }
 
@@ -23,7 +22,6 @@ namespace Android.Views
 	public partial class View : Java.Lang.Object
 	{
 		public View (Android.Content.Context context) { Init (context, null); }
-		public View (Android.Content.Context context, Android.Util.IAttributeSet? attrs) { Init (context, attrs); }
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { Init (null, null); }
 
 		partial void Init (Android.Content.Context? context, Android.Util.IAttributeSet? attrs);
@@ -32,7 +30,6 @@ namespace Android.Views
 	public partial class ViewGroup : View
 	{
 		public ViewGroup (Android.Content.Context context) : base (context) { }
-		public ViewGroup (Android.Content.Context context, Android.Util.IAttributeSet? attrs) : base (context, attrs) { }
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		protected virtual void OnLayout (bool changed, int l, int t, int r, int b) { }
@@ -44,7 +41,6 @@ namespace Android.Widget
 	public partial class FrameLayout : Android.Views.ViewGroup
 	{
 		public FrameLayout (Android.Content.Context context) : base (context) { }
-		public FrameLayout (Android.Content.Context context, Android.Util.IAttributeSet? attrs) : base (context, attrs) { }
 		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }

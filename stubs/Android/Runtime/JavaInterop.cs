@@ -10,7 +10,6 @@ namespace Java.Interop
 	{
 		public JniObjectReference (IntPtr handle) { Handle = handle; }
 		public IntPtr Handle { get; }
-		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	[StructLayout (LayoutKind.Explicit)]
@@ -33,10 +32,8 @@ namespace Java.Interop
 	{
 		internal JniType (string name)
 		{
-			Name = name;
 			PeerReference = new JniObjectReference (HandleTable.ClassHandle (name));
 		}
-		public string Name { get; }
 		public JniObjectReference PeerReference { get; }
 	}
 

@@ -7,7 +7,7 @@ namespace Android.Speech.Tts
 {
 	public enum OperationResult { Error = -1, Success = 0 }
 
-	public enum QueueMode { Flush = 0, Add = 1 }
+	public enum QueueMode { Flush = 0 }
 
 	public partial class TextToSpeech : Java.Lang.Object
 	{

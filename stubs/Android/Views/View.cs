@@ -8,7 +8,7 @@ using AndroidX.AppCompat.View.Menu;
 
 namespace Android.Views
 {
-	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+	public enum ViewStates { Visible = 0, Gone = 8 }
 
 	public partial class View
 	{
@@ -17,7 +17,6 @@ namespace Android.Views
 		public ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
 		public ViewGroup Parent { get; internal set; }
-		public bool HasFocus { get; private set; }
 		public event EventHandler Click;
 
 		partial void Init (Context context, Android.Util.IAttributeSet attrs) => Context = context;
@@ -28,7 +27,7 @@ namespace Android.Views
 			return Click != null;
 		}
 
-		public void ClearFocus () => HasFocus = false;
+		public void ClearFocus () { }
 
 		public T FindViewById<T> (int id) where T : View => Tree ().FirstOrDefault (v => v.Id == id) as T;
 
@@ -113,7 +112,6 @@ namespace Android.Views
 	public partial interface IMenu
 	{
 		int Size ();
-		IMenuItem GetItem (int index);
 		IMenuItem FindItem (int id);
 		IMenuItem Add (int groupId, int itemId, int order, string title);
 		void Clear ();
@@ -122,10 +120,6 @@ namespace Android.Views
 	public partial interface IMenuItem
 	{
 		int ItemId { get; }
-		int GroupId { get; }
-		string TitleFormatted { get; }
-		bool IsChecked { get; }
-		bool IsCheckable { get; }
 		IMenuItem SetChecked (bool check);
 		IMenuItem SetCheckable (bool checkable);
 	}
@@ -164,11 +158,9 @@ namespace AndroidX.AppCompat.View.Menu
 		internal readonly List<MenuItemImpl> Items = new ();
 
 		public int Size () => Items.Count;
-		public IMenuItem GetItem (int index) => Items [index];
 		public IMenuItem FindItem (int id) => Items.FirstOrDefault (i => i.ItemId == id);
 		public void Clear () => Items.Clear ();
-		public bool OptionalIconsVisible { get; private set; }
-		public void SetOptionalIconsVisible (bool visible) => OptionalIconsVisible = visible;
+		public void SetOptionalIconsVisible (bool visible) { }
 
 		public IMenuItem Add (int groupId, int itemId, int order, string title)
 		{

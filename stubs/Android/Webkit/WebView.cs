@@ -13,18 +13,11 @@ namespace Android.Webkit
 
 		public WebSettings Settings { get; } = new ();
 		public string Data { get; private set; }
-		public string BaseUrl { get; private set; }
-		public int InitialScale { get; private set; }
-		public int? BackgroundColor { get; private set; }
 
-		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl)
-		{
-			BaseUrl = baseUrl;
-			Data = data;
-		}
+		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Data = data;
 
-		public void SetInitialScale (int scaleInPercent) => InitialScale = scaleInPercent;
-		public void SetBackgroundColor (Color color) => BackgroundColor = color.ToArgb ();
+		public void SetInitialScale (int scaleInPercent) { }
+		public void SetBackgroundColor (Color color) { }
 
 		// The page's text, as a reader sees it.
 		public string Text => Data == null ? null
@@ -39,7 +32,7 @@ namespace Android.Webkit
 
 	public partial class WebSettings : Java.Lang.Object
 	{
-		public enum LayoutAlgorithm { Normal = 0, SingleColumn = 1, NarrowColumns = 2, TextAutosizing = 3 }
+		public enum LayoutAlgorithm { Normal = 0 }
 
 		public bool BuiltInZoomControls { get; set; }
 		public bool LoadWithOverviewMode { get; set; }
@@ -52,10 +45,8 @@ namespace Android.Webkit
 		public bool UseWideViewPort { get; set; }
 		public int DefaultFontSize { get; set; } = 16;
 		public bool LoadsImagesAutomatically { get; set; } = true;
-		public bool SupportZoom { get; private set; } = true;
-		public LayoutAlgorithm Algorithm { get; private set; } = LayoutAlgorithm.Normal;
 
-		public void SetSupportZoom (bool support) => SupportZoom = support;
-		public void SetLayoutAlgorithm (LayoutAlgorithm l) => Algorithm = l;
+		public void SetSupportZoom (bool support) { }
+		public void SetLayoutAlgorithm (LayoutAlgorithm l) { }
 	}
 }

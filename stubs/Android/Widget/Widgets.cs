@@ -48,7 +48,7 @@ namespace Android.Widget
 			{
 				if (isChecked == value) return;
 				isChecked = value;
-				CheckedChange?.Invoke (this, new CheckedChangeEventArgs (value));
+				CheckedChange?.Invoke (this, new CheckedChangeEventArgs ());
 			}
 		}
 
@@ -66,9 +66,8 @@ namespace Android.Widget
 			base.Describe (line);
 		}
 
-		public partial class CheckedChangeEventArgs (bool isChecked) : EventArgs
+		public partial class CheckedChangeEventArgs : EventArgs
 		{
-			public bool IsChecked => isChecked;
 		}
 	}
 
@@ -102,7 +101,7 @@ namespace Android.Widget
 		internal override void Describe (StringBuilder line) => line.Append ($" {Year:D4}-{Month + 1:D2}-{DayOfMonth:D2}");
 	}
 
-	public enum ToastLength { Short = 0, Long = 1 }
+	public enum ToastLength { Long = 1 }
 
 	public partial class Toast : Java.Lang.Object
 	{
@@ -117,16 +116,15 @@ namespace Android.Widget
 
 namespace Android.Graphics
 {
-	public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+	public enum TypefaceStyle { Normal = 0, Bold = 1 }
 
 	public partial class Typeface : Java.Lang.Object
 	{
 		public static Typeface Default { get; } = new () { FamilyName = "sans-serif" };
 
 		public string FamilyName { get; private set; }
-		public TypefaceStyle Style { get; private set; }
 
-		public static Typeface Create (string familyName, TypefaceStyle style) => new () { FamilyName = familyName ?? Default.FamilyName, Style = style };
+		public static Typeface Create (string familyName, TypefaceStyle style) => new () { FamilyName = familyName ?? Default.FamilyName };
 		public static Typeface Create (Typeface family, TypefaceStyle style) => Create ((family ?? Default).FamilyName, style);
 	}
 
@@ -165,32 +163,24 @@ namespace Android.Animation
 	{
 	}
 
-	// Keeps the animation's settings; Start sets the property to its first value (nothing is drawn over time).
+	// Start sets the property to its first value (nothing is drawn over time).
 	public partial class ObjectAnimator : Java.Lang.Object
 	{
 		object target;
 		string property;
 		int [] values;
 
-		public long Duration { get; private set; }
 		public int RepeatCount { get; set; }
-		public ITypeEvaluator Evaluator { get; private set; }
-		public bool IsStarted { get; private set; }
 
 		public static ObjectAnimator OfInt (Java.Lang.Object target, string propertyName, params int [] values)
 			=> new () { target = target, property = propertyName, values = values };
 
-		public ObjectAnimator SetDuration (long duration)
-		{
-			Duration = duration;
-			return this;
-		}
+		public ObjectAnimator SetDuration (long duration) => this;
 
-		public void SetEvaluator (ITypeEvaluator value) => Evaluator = value;
+		public void SetEvaluator (ITypeEvaluator value) { }
 
 		public void Start ()
 		{
-			IsStarted = true;
 			var setter = target?.GetType ().GetMethods ().FirstOrDefault (m => m.GetParameters ().Length == 1
 				&& string.Equals (m.Name, "Set" + property, StringComparison.OrdinalIgnoreCase));
 			var type = setter?.GetParameters () [0].ParameterType;

@@ -7,9 +7,7 @@ namespace JavaSide.Com.Facebook.Shimmer
 	class Shimmer
 	{
 		public float baseAlpha = 1f;
-		public int repeatCount = -1; // ValueAnimator.INFINITE
 		public bool autoStart = true;
-		public bool alphaShimmer = true;
 
 		public Shimmer copy () => (Shimmer) MemberwiseClone ();
 	}
@@ -25,11 +23,7 @@ namespace JavaSide.Com.Facebook.Shimmer
 			return this;
 		}
 
-		public Builder setRepeatCount (int repeatCount)
-		{
-			shimmer.repeatCount = repeatCount;
-			return this;
-		}
+		public Builder setRepeatCount (int repeatCount) => this;
 
 		public Shimmer build () => shimmer.copy ();
 	}
@@ -37,12 +31,10 @@ namespace JavaSide.Com.Facebook.Shimmer
 	[JavaClass ("com/facebook/shimmer/Shimmer$AlphaHighlightBuilder")]
 	class AlphaHighlightBuilder : Builder
 	{
-		public AlphaHighlightBuilder () { shimmer.alphaShimmer = true; }
 	}
 
 	[JavaClass ("com/facebook/shimmer/Shimmer$ColorHighlightBuilder")]
 	class ColorHighlightBuilder : Builder
 	{
-		public ColorHighlightBuilder () { shimmer.alphaShimmer = false; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for the Java class com.facebook.shimmer.ShimmerDrawable: its shimmer, started state, alpha, filter and bounds.
+// Stands in for the Java class com.facebook.shimmer.ShimmerDrawable: its shimmer, started state, alpha and bounds.
 using Android.Graphics;
 using Java.Interop;
 
@@ -13,7 +13,6 @@ namespace JavaSide.Com.Facebook.Shimmer
 		Shimmer? shimmer;
 		bool started;
 		int alpha = 255;
-		ColorFilter? colorFilter;
 		readonly Rect bounds = new ();
 
 		public void setShimmer (Shimmer? shimmer)
@@ -37,7 +36,7 @@ namespace JavaSide.Com.Facebook.Shimmer
 		}
 
 		public void setAlpha (int alpha) => this.alpha = Math.Clamp (alpha, 0, 255);
-		public void setColorFilter (ColorFilter? colorFilter) => this.colorFilter = colorFilter;
+		public void setColorFilter (ColorFilter? colorFilter) { }
 
 		// The stand-in draws nothing.
 		public void draw (Canvas? canvas) { }
