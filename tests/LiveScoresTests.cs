@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using AngleSharp;
 using AngleSharp.Dom;
+using AndroidX.SwipeRefreshLayout.Widget;
 using Microsoft.Maui.ApplicationModel;
 using Wordpress;
 using Wordpress.Helpers;
@@ -201,6 +202,18 @@ public class LiveScoresTests : AppTest
 		Do ("refresh");
 		Assert.NotEqual (live, Rows);
 		Assert.Equal (Distinct ("today").Count, Rows);
+		Assert.False (Find<SwipeRefreshLayout> ("refresher").Refreshing);
+	}
+
+	[Fact]
+	public void OverlappingLoadsListOneDayOnly ()
+	{
+		Start ("today");
+		Shell.Run ("refresh");
+		Shell.Run ("menu menu_yesterday");
+		Device.Settle ();
+		var rows = Enumerable.Range (1, Rows).Select (n => Text ("teamOne", n) + Text ("teamTwo", n)).ToList ();
+		Assert.Contains (new [] { "today", "yesterday" }, day => Distinct (day).Select (c => Field (c, "div.team.awayteam > span") + Field (c, "div.team.hometeam > span")).SequenceEqual (rows));
 	}
 
 	[Fact]

@@ -47,16 +47,21 @@ public class NewsSliderTests : PostTest
 		AssertButton (Button (2), Resource.Drawable.BookmarkOn, Resource.Color.main, Resource.Color.complFirst);
 		var row = Assert.Single (Favorites ());
 		Assert.Equal (($"{post.Id}", post.Title.Rendered, post.Embedded.Author [0].Name, post.Embedded.WpTerm [0] [0].Name, post.Date), (row.PostId, row.Title, row.Author, row.Category, row.Published));
+		// Image and body are the tapped card's own, not those of the card bound last.
+		Assert.Equal (Find<ImageView> ("image", 2).Image, row.Image);
+		Assert.Equal (Regex.Match (Find<WebView> ("wv", 2).Data, "(?s)<center>(.*)</p></b></center></body></html>$").Groups [1].Value, row.Content);
+		// Another card's saved state does not turn this tap into a removal.
+		Do ("click addFavorite:1");
+		Assert.Equal ("toast: " + Str (Resource.String.added_bookmarks), Device.Records [^1]);
 		Do ("click addFavorite:2");
 		Assert.Equal ("toast: " + Str (Resource.String.removed_bookmark), Device.Records [^1]);
 		AssertButton (Button (2), Resource.Drawable.BookmarkOff, Resource.Color.complFirst, Resource.Color.main);
-		Assert.Empty (Favorites ());
-		Do ("click addFavorite:2");
+		Assert.Equal ($"{Posts.OrderByDescending (p => p.Date).First ().Id}", Assert.Single (Favorites ()).PostId);
 
 		Device.Stop ();
 		Launch ("NewsSlider");
-		AssertButton (Button (2), Resource.Drawable.BookmarkOn, Resource.Color.main, Resource.Color.complFirst);
-		AssertButton (Button (1), Resource.Drawable.BookmarkOff, Resource.Color.complFirst, Resource.Color.main);
+		AssertButton (Button (1), Resource.Drawable.BookmarkOn, Resource.Color.main, Resource.Color.complFirst);
+		AssertButton (Button (2), Resource.Drawable.BookmarkOff, Resource.Color.complFirst, Resource.Color.main);
 	}
 
 	[Fact]

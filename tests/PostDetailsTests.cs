@@ -135,6 +135,16 @@ public class PostDetailsTests : PostTest
 	}
 
 	[Fact]
+	public void CommentCountThatCannotBeHadShowsZeros ()
+	{
+		Init ();
+		var extras = Extras (Post (false));
+		extras ["PostId"] = "x";
+		Launch ("RssDetails", extras);
+		Assert.Equal ("00", Text ("commentsCount"));
+	}
+
+	[Fact]
 	public void FavouriteIsAddedWithAllItsFieldsRemovedAndReadBack ()
 	{
 		var post = Open ();

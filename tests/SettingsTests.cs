@@ -72,6 +72,10 @@ public class SettingsTests : AppTest
 		Do ("click minusBtn");
 		Assert.Equal ("5", Text ("postLimit"));
 		Assert.Equal (5, Pref.GetInt ("PostLimits", 0));
+		Do ("type postLimit ");
+		Assert.Equal ("ok", Do ("click plusBtn"));
+		Assert.Equal ("10", Text ("postLimit"));
+		Assert.Equal (10, Pref.GetInt ("PostLimits", 0));
 	}
 
 	[Fact]

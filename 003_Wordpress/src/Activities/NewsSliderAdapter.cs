@@ -44,13 +44,6 @@ public class NewsSliderAdapter : ListViewAdapter
     /// </summary>
     private const string Footer = "</p></b></center></body></html>";
     private static FragmentActivity _context;
-    private bool _added;
-    /// <summary>
-    /// Null until a bind sets it; ToString on an empty nullable gives an empty string, and that is
-    /// what Glide and the bookmark record then receive.
-    /// </summary>
-    private ReadOnlyMemory<char>? _feedImg;
-    private ReadOnlyMemory<char>? _mDescription;
     private Animation _mRotate;
 
     public NewsSliderAdapter(FragmentActivity context, IList items, NewsSlider instance) : base(items)
@@ -89,6 +82,19 @@ public class NewsSliderAdapter : ListViewAdapter
         public MaterialTextView MComments { get; }
         public MaterialTextView MPubDate { get; }
         public WebView MWebview { get; }
+
+        // The card's own post state, so one card's bind or bookmark never reads another's.
+        public bool Added { get; set; }
+        /// <summary>
+        /// Null until a bind sets it; ToString on an empty nullable gives an empty string, and that is
+        /// what Glide and the bookmark record then receive.
+        /// </summary>
+        public ReadOnlyMemory<char>? FeedImg { get; set; }
+        public ReadOnlyMemory<char>? MDescription { get; set; }
+        /// <summary>
+        /// The bookmark handler now attached, so the next bind can detach exactly that delegate.
+        /// </summary>
+        public EventHandler FavoriteClick { get; set; }
     }
 
     /// <summary>
@@ -185,7 +191,9 @@ public class NewsSliderAdapter : ListViewAdapter
 
                         try
                         {
-                            holder.MAddFavorite.Click += (c, e) => { AddFavorite(holder, p); };
+                            holder.MAddFavorite.Click -= holder.FavoriteClick;
+                            holder.FavoriteClick = (c, e) => { AddFavorite(holder, p); };
+                            holder.MAddFavorite.Click += holder.FavoriteClick;
                         }
                         catch (Exception x)
                         {
@@ -201,13 +209,13 @@ public class NewsSliderAdapter : ListViewAdapter
                         // Prefers the medium-size image and falls back to the full size. If that
                         // lookup throws, for example on an empty featured-media list indexed at
                         // [0], the top-level SourceUrl is tried, then the no_Image resource.
-                        _feedImg = p?.Embedded?.WpFeaturedmedia?[0].MediaDetails?.Sizes?.Medium?.SourceUrl is { Length: > 0 }
+                        holder.FeedImg = p?.Embedded?.WpFeaturedmedia?[0].MediaDetails?.Sizes?.Medium?.SourceUrl is { Length: > 0 }
                             ? p.Embedded?.WpFeaturedmedia?[0].MediaDetails?.Sizes?.Medium?.SourceUrl.AsMemory()
                             : p?.Embedded?.WpFeaturedmedia?[0].MediaDetails?.Sizes?.Full?.SourceUrl.AsMemory();
                     }
                     catch (Exception )
                     {
-                        _feedImg = p?.Embedded?.WpFeaturedmedia?[0].SourceUrl is { Length: > 0 }
+                        holder.FeedImg = p?.Embedded?.WpFeaturedmedia?[0].SourceUrl is { Length: > 0 }
                             ? p.Embedded.WpFeaturedmedia[0].SourceUrl.AsMemory()
                             : _context?.GetString(Resource.Drawable.no_Image).AsMemory();
                     }
@@ -225,7 +233,7 @@ public class NewsSliderAdapter : ListViewAdapter
                                     .Error(Resource.Drawable.no_Image);
 
                                 Glide.With(_context ?? Platform.AppContext)
-                                    .Load(_feedImg.ToString())
+                                    .Load(holder.FeedImg.ToString())
                                     .Apply(options)
                                     .Into(holder.MThumbnail!);
                             });
@@ -253,24 +261,24 @@ public class NewsSliderAdapter : ListViewAdapter
                             // ConfigureAwait(false) leaves the rest of this method on a pool
                             // thread, which is why every later view change is posted back to the
                             // main thread.
-                            _mDescription = await Parser.ParseLinksAsync(p.Content.Rendered.AsMemory())
+                            holder.MDescription = await Parser.ParseLinksAsync(p.Content.Rendered.AsMemory())
                                 .ConfigureAwait(false);
                         }
                         catch (Exception)
                         {
-                            _mDescription = p.Content.Rendered.AsMemory();
+                            holder.MDescription = p.Content.Rendered.AsMemory();
                         }
                     }
                     else
                     {
-                        _mDescription = _context?.GetString(Resource.String.place_holderText).AsMemory();
+                        holder.MDescription = _context?.GetString(Resource.String.place_holderText).AsMemory();
                     }
 
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
                         WvSettings(holder.MWebview);
                         holder.MWebview?.LoadDataWithBaseURL("file:///android_res",
-                            header.ToString() + _mDescription + Footer, "text/html", "utf-8", null);
+                            header.ToString() + holder.MDescription + Footer, "text/html", "utf-8", null);
                     });
 
                     // The bookmark state is checked first; the comment count is requested only
@@ -283,8 +291,9 @@ public class NewsSliderAdapter : ListViewAdapter
                             {
                                 Task.Run(async () =>
                                 {
-                                    holder.MComments.Text = await GetJson.GetCommentsCount(_context, p?.Id.ToString())
-                                        .ConfigureAwait(false);
+                                    var count = await GetJson.GetCommentsCount(_context, p?.Id.ToString())
+                                        .ContinueWith(t => t.IsCompletedSuccessfully ? t.Result : "00").ConfigureAwait(false);
+                                    MainThread.BeginInvokeOnMainThread(() => holder.MComments.Text = count);
                                 }).ConfigureAwait(false);
                             });
                         }
@@ -367,7 +376,7 @@ public class NewsSliderAdapter : ListViewAdapter
     }
 
     /// <summary>
-    /// Toggles the bookmark: when _added is false a Favorites record is built and stored, otherwise
+    /// Toggles the bookmark: when the card's Added is false a Favorites record is built and stored, otherwise
     /// the stored row for this post is deleted. The icon and tints change to match.
     /// </summary>
     private async void AddFavorite(System.IDisposable holder, RootObject p)
@@ -395,13 +404,13 @@ public class NewsSliderAdapter : ListViewAdapter
                         if (h.MAddFavorite != null) h.MAddFavorite.Animation = _mRotate;
                     });
 
-                    if (!_added)
+                    if (!h.Added)
                     {
                         var favorites = new Database.Favorites
                         {
                             Title = p?.Title?.Rendered,
-                            Image = _feedImg.ToString(),
-                            Content = _mDescription.ToString()
+                            Image = h.FeedImg.ToString(),
+                            Content = h.MDescription.ToString()
                         };
                         // Author, avatar, category and category id come from the first entry of
                         // each list.
@@ -425,7 +434,7 @@ public class NewsSliderAdapter : ListViewAdapter
                                 Color.ParseColor(_context?.GetString(Resource.Color.main))!);
                             h.MAddFavorite.BackgroundTintList = ColorStateList.ValueOf(
                                 Color.ParseColor(_context?.GetString(Resource.Color.complFirst))!);
-                            _added = true;
+                            h.Added = true;
                         });
                     }
                     else
@@ -450,7 +459,7 @@ public class NewsSliderAdapter : ListViewAdapter
                                     Color.ParseColor(_context?.GetString(Resource.Color.complFirst))!);
                                 h.MAddFavorite.BackgroundTintList = ColorStateList.ValueOf(
                                     Color.ParseColor(_context?.GetString(Resource.Color.main))!);
-                                _added = false;
+                                h.Added = false;
                             });
                         }
                         catch (Exception e)
@@ -508,7 +517,7 @@ public class NewsSliderAdapter : ListViewAdapter
                     {
                         MainThread.BeginInvokeOnMainThread(() =>
                         {
-                            _added = true;
+                            h.Added = true;
                             h.MAddFavorite?.SetImageResource(Resource.Drawable.BookmarkOn);
                             h.MAddFavorite.BackgroundTintList = ColorStateList.ValueOf(
                                 Color.ParseColor(_context?.GetString(Resource.Color.complFirst))!);
@@ -520,7 +529,7 @@ public class NewsSliderAdapter : ListViewAdapter
                     {
                         MainThread.BeginInvokeOnMainThread(() =>
                         {
-                            _added = false;
+                            h.Added = false;
                             h.MAddFavorite?.SetImageResource(Resource.Drawable.BookmarkOff);
                             h.MAddFavorite.BackgroundTintList = ColorStateList.ValueOf(
                                 Color.ParseColor(_context?.GetString(Resource.Color.main))!);

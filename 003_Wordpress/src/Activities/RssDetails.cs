@@ -207,6 +207,8 @@ namespace Wordpress.Activities
                 }
                 else
                     _mDescription = GetString(Resource.String.empty).AsMemory();
+                // Set here, not in the posted lambda, so the requests below never run before it.
+                _mPostId = string.IsNullOrWhiteSpace(Intent?.GetStringExtra("PostId")) ? "0".AsMemory() : Intent!.GetStringExtra("PostId")!.AsMemory();
                     MainThread.BeginInvokeOnMainThread(() =>
                 {
                     WvSettings();
@@ -214,7 +216,6 @@ namespace Wordpress.Activities
                     _color = Function.Pref!.GetBoolean("NightMode", false) ? "#FFFFFF".AsMemory() : "#000000".AsMemory();
                     _header = $"<html><head><style type =\"text/css\">@font-face {{font-family: 'Hacen Algeria Bd'; src: url('file:///{GetString(Resource.Drawable.fonts)}');}}body{{color:{_color};font-family: 'Hacen Algeria Bd';}}</style></head><body dir=\"{dir}\"></br><b><p style='font-family:Hacen Algeria Bd;'>".AsMemory();
                     _wv?.LoadDataWithBaseURL("file:///android_res", _header + (string.IsNullOrEmpty(_mDescription.ToString()) ? "<center><H1>" + GetString(Resource.String.empty) + "</H1></center>" : $"{_mDescription}") + Footer, "text/html", "utf-8", null);
-                    _mPostId = string.IsNullOrWhiteSpace(Intent?.GetStringExtra("PostId")) ? "0".AsMemory() : Intent!.GetStringExtra("PostId")!.AsMemory();
                 });
                 await Task.Run(CheckAddedAsync).ContinueWith(_ =>
                 {
@@ -229,7 +230,7 @@ namespace Wordpress.Activities
                         {
                             Task.Run(async () =>
                             {
-                                String? CommentsCount = await GetJson.GetCommentsCount(this, _mPostId.ToString()!).ConfigureAwait(false);
+                                String? CommentsCount = await GetJson.GetCommentsCount(this, _mPostId.ToString()!).ContinueWith(t => t.IsCompletedSuccessfully ? t.Result : "00").ConfigureAwait(false);
                                 MainThread.BeginInvokeOnMainThread(() =>
                                 {
                                     FindViewById<Android.Widget.TextView>(Resource.Id.commentsCount)!.Text = CommentsCount;
@@ -328,6 +329,7 @@ namespace Wordpress.Activities
                 {
                     Finish();
                 }
+                _mAdView?.Destroy();
                 _mAdView?.Dispose();
             }
             catch (Exception e)
@@ -392,6 +394,8 @@ namespace Wordpress.Activities
                     {
                         Exception ex = add;
                         _ = Task.Run(() => { return Function.SendEmail(this, " Mom Tips + App Error", ex.StackTrace); }).ConfigureAwait(false);
+                        // The favourite is still saved, so it is neither reported removed nor shown as such.
+                        return;
                     }
                     MainThread.BeginInvokeOnMainThread(() =>
                     {

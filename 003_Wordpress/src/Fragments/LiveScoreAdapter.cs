@@ -203,6 +203,8 @@ namespace Wordpress.Fragments
             // Queued after the binding work, so the colour applies once the outcome text is set.
             MainThread.BeginInvokeOnMainThread(() =>
             {
+                // A recycled holder's animator from its previous live match stops first.
+                holder?.animator?.Cancel();
                 var state = $"{text?.outCome}";
                 // Matching is exact, so extra spaces or HTML entities in the outcome fall through
                 // to the live default.
@@ -228,10 +230,10 @@ namespace Wordpress.Fragments
                         .OfInt(holder?.outCome, "textColor", (int)Color.Blue, (int)Color.Red, (int)Color.Green);
                         animator?.SetDuration(800);
                         animator?.SetEvaluator(new Android.Animation.ArgbEvaluator());
-                        // -1 repeats forever; the animator is never cancelled here, so a recycled
-                        // view may keep flashing after rebinding to a finished match.
+                        // -1 repeats forever, until the holder's next bind cancels it.
                         animator.RepeatCount = -1;
                         animator?.Start();
+                        if (holder != null) holder.animator = animator;
                         break;
                 }
             });
@@ -273,6 +275,10 @@ namespace Wordpress.Fragments
             /// delegate.
             /// </summary>
             public EventHandler detailsClick { get; set; }
+            /// <summary>
+            /// The live-status animator running on outCome, so the next bind can cancel it.
+            /// </summary>
+            public Android.Animation.ObjectAnimator animator { get; set; }
         }
     }
 }

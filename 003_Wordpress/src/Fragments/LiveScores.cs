@@ -112,7 +112,10 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
             _mRecyclerView.HasFixedSize = true;
         }
 
-        // Subscribed on every view creation and removed in OnDestroy.
+        // Subscribed on every view creation and removed in OnDestroy; a recreated view first drops
+        // the handler its earlier view added, so the fragment is subscribed once.
+        Microsoft.Maui.Networking.Connectivity.ConnectivityChanged -=
+            Connectivity_ConnectivityChanged;
         Microsoft.Maui.Networking.Connectivity.ConnectivityChanged +=
             Connectivity_ConnectivityChanged;
         Function.AddBannerAd(_mAdView);
@@ -159,11 +162,11 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
     /// </summary>
     private static async Task<List<LiveScoreModel>> GetLiveScores()
     {
+        // Each fetch fills a list of its own, so loads that overlap never clear or fill the same
+        // list, and a fetch never appends to a previous day's results. It becomes LiveScoreList.
+        List<LiveScoreModel> liveScoreList = [];
         try
         {
-            // The list is static and shared, so each fetch clears it first and never appends to a
-            // previous day's results.
-            LiveScoreList?.Clear();
             string matchDayPref = Function.Pref?.GetString(AppInfo.Name + "MatchDay", "now");
             Debug.WriteLine($"Sports.matchDayPref: {matchDayPref}");
             // "now" has no page of its own, so it loads the "today" page and the live filter is
@@ -240,9 +243,9 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
                 };
                 // Cards equal to one already added are skipped. This depends on how LiveScoreModel
                 // defines equality.
-                if (!LiveScoreList.Contains(liveScoreModel))
+                if (!liveScoreList.Contains(liveScoreModel))
                 {
-                    LiveScoreList.Add(liveScoreModel);
+                    liveScoreList.Add(liveScoreModel);
                 }
             }
         }
@@ -253,7 +256,7 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
 
         // Whatever was parsed before an exception is still returned, so the result can be a
         // partial list.
-        return LiveScoreList ?? [];
+        return LiveScoreList = liveScoreList;
     }
 
     public override void OnViewCreated(View view, Bundle savedInstanceState)
@@ -525,7 +528,8 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
     }
 
     /// <summary>
-    /// Pull to refresh reloads the current day directly, without the GetJson.RunTask wrapper.
+    /// Pull to refresh reloads the current day directly, without the GetJson.RunTask wrapper, then
+    /// turns the spinner off.
     /// </summary>
     public async void OnRefresh()
     {
@@ -536,5 +540,7 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
         catch (Exception)
         {
         }
+
+        MainThread.BeginInvokeOnMainThread(() => _swipeRefreshLayout.Refreshing = false);
     }
 }

@@ -95,8 +95,9 @@ public class LiveScoresDetails : BottomSheetDialogFragment
 		matchLeague = view?.FindViewById<MaterialTextView>(Resource.Id.match_league);
 		matchDate = view?.FindViewById<MaterialTextView>(Resource.Id.match_date);
 
-		// Subscribed on every view creation but removed only in OnDestroy, so each recreated view
-		// adds one more handler until the fragment is destroyed.
+		// Subscribed on every view creation and removed in OnDestroy; a recreated view first drops
+		// the handler its earlier view added, so the fragment is subscribed once.
+		Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
 		Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
 
 		try

@@ -60,6 +60,7 @@ namespace Wordpress.Fragments
         /// </summary>
         private void MinusBtn_Click(object sender, EventArgs e)
         {
+            ShowStoredLimitIfNotANumber();
             if (int.Parse(_postLimit.Text) > 5)
             {
                 _postLimit.Text = (int.Parse(_postLimit.Text) - 5).ToString();
@@ -72,12 +73,22 @@ namespace Wordpress.Fragments
         /// </summary>
         private void PlusBtn_Click(object sender, EventArgs e)
         {
+            ShowStoredLimitIfNotANumber();
             if (int.Parse(_postLimit.Text) < 100)
             {
                 _postLimit.Text = (int.Parse(_postLimit.Text) + 5).ToString();
             }
             PostLimits();
 
+        }
+
+        /// <summary>
+        /// Text that is not a whole number, such as an emptied field, is replaced by the stored count.
+        /// </summary>
+        private void ShowStoredLimitIfNotANumber()
+        {
+            if (!int.TryParse(_postLimit.Text, out _))
+                _postLimit.Text = Function.Pref.GetInt("PostLimits", 5).ToString();
         }
 
         /// <summary>
@@ -180,6 +191,7 @@ namespace Wordpress.Fragments
             _notifVibrateBtn.Checked = _notificationsBtn.Checked
                 ? Function.Pref.GetBoolean("INotifVibrate", true)
                 : false;
+            _notifSoundBtn.Enabled = _notifVibrateBtn.Enabled = _notificationsBtn.Checked;
             _dayNightBtn.Checked = Function.Pref.GetBoolean("NightMode", false);
             _wifiOnly.Checked = Function.Pref.GetBoolean("IWifiOnly", false);
             _bigCardsBtn.Checked = Function.Pref.GetBoolean("IBigCards", false);

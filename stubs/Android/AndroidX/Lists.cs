@@ -80,9 +80,12 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 
 		public virtual void SetOnRefreshListener (IOnRefreshListener value) => listener = value;
 
-		// The pull-down gesture: the listener is told.
+		public bool Refreshing { get; set; }
+
+		// The pull-down gesture: the spinner starts and the listener is told.
 		internal void Pull ()
 		{
+			Refreshing = true;
 			listener?.OnRefresh ();
 		}
 

@@ -163,7 +163,7 @@ namespace Android.Animation
 	{
 	}
 
-	// Start sets the property to its first value (nothing is drawn over time).
+	// Start sets the property to its first value (nothing is drawn over time, so Cancel has nothing to stop).
 	public partial class ObjectAnimator : Java.Lang.Object
 	{
 		object target;
@@ -186,5 +186,7 @@ namespace Android.Animation
 			var type = setter?.GetParameters () [0].ParameterType;
 			setter?.Invoke (target, [type == typeof (Graphics.Color) ? new Graphics.Color (values [0]) : values [0]]);
 		}
+
+		public void Cancel () { }
 	}
 }
