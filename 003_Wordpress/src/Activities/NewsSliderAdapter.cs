@@ -292,7 +292,7 @@ public class NewsSliderAdapter : ListViewAdapter
                                 Task.Run(async () =>
                                 {
                                     var count = await GetJson.GetCommentsCount(_context, p?.Id.ToString())
-                                        .ContinueWith(t => t.IsCompletedSuccessfully ? t.Result : "00").ConfigureAwait(false);
+                                        .ConfigureAwait(false);
                                     MainThread.BeginInvokeOnMainThread(() => holder.MComments.Text = count);
                                 }).ConfigureAwait(false);
                             });

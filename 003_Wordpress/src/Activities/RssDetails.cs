@@ -230,7 +230,7 @@ namespace Wordpress.Activities
                         {
                             Task.Run(async () =>
                             {
-                                String? CommentsCount = await GetJson.GetCommentsCount(this, _mPostId.ToString()!).ContinueWith(t => t.IsCompletedSuccessfully ? t.Result : "00").ConfigureAwait(false);
+                                String? CommentsCount = await GetJson.GetCommentsCount(this, _mPostId.ToString()!).ConfigureAwait(false);
                                 MainThread.BeginInvokeOnMainThread(() =>
                                 {
                                     FindViewById<Android.Widget.TextView>(Resource.Id.commentsCount)!.Text = CommentsCount;

@@ -151,13 +151,21 @@ namespace Wordpress.Helpers
             GetAsync<List<Comment>>($"{Site(context)}/wp-json/wp/v2/comments?post={Uri.EscapeDataString(postId ?? "")}&per_page=100");
 
         /// <summary>
-        /// The post's comment count, two digits at least, from the site's X-WP-Total header.
+        /// The post's comment count, two digits at least, from the site's X-WP-Total header; "00"
+        /// when the count cannot be had.
         /// </summary>
         public static async Task<string> GetCommentsCount(Context context, string postId)
         {
-            using var answer = await WpClient.GetAsync($"{Site(context)}/wp-json/wp/v2/comments?post={Uri.EscapeDataString(postId ?? "")}&per_page=1").ConfigureAwait(false);
-            answer.EnsureSuccessStatusCode();
-            return int.Parse(answer.Headers.GetValues("X-WP-Total").First()).ToString("00");
+            try
+            {
+                using var answer = await WpClient.GetAsync($"{Site(context)}/wp-json/wp/v2/comments?post={Uri.EscapeDataString(postId ?? "")}&per_page=1").ConfigureAwait(false);
+                answer.EnsureSuccessStatusCode();
+                return int.Parse(answer.Headers.GetValues("X-WP-Total").First()).ToString("00");
+            }
+            catch (Exception)
+            {
+                return "00";
+            }
         }
 
         /// <summary>
