@@ -96,7 +96,7 @@ namespace Wordpress.Activities
             {
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    _mRotate = AnimationUtils.LoadAnimation((this ?? Microsoft.Maui.ApplicationModel.Platform.AppContext)!, Resource.Animation.FabRotateShow);
+                    _mRotate = AnimationUtils.LoadAnimation(this, Resource.Animation.FabRotateShow);
                 });
             }
             catch (Exception ) { }
@@ -139,13 +139,13 @@ namespace Wordpress.Activities
             {
                 //Ads
                 _adsCardView = FindViewById<MaterialCardView>(Resource.Id.idBannerContainer);
-                _mAdView = _adsCardView?.FindViewById<AdView>(Resource.Id.adView!);
+                _mAdView = _adsCardView?.FindViewById<AdView>(Resource.Id.adView);
                 try
                 {
                     _ = Function.AddBannerAd(_mAdView!, _adsCardView!);
                 }
                 catch (Exception ) { }
-                if (((Function.Pref != null  && Function.Pref?.GetInt("AdsCount",0)==3)))
+                if (Function.Pref != null  && Function.Pref?.GetInt("AdsCount",0)==3)
                 {
                     _= Task.Run(() =>
                     {
@@ -161,9 +161,9 @@ namespace Wordpress.Activities
                         catch (Exception ) { }
                         try
                         {
-                            var op = Function.Pref?.Edit();
-                            op?.PutInt("AdsCount", 1);
-                            op?.Apply();
+                            var editor = Function.Pref?.Edit();
+                            editor?.PutInt("AdsCount", 1);
+                            editor?.Apply();
                         }
                         catch (Exception ) { }
                     }).ConfigureAwait(false);
@@ -172,10 +172,10 @@ namespace Wordpress.Activities
                 {
                     try
                     {
-                        var op = Function.Pref?.Edit();
-                        if (Function.Pref != null && op != null)
-                            op.PutInt("AdsCount", Function.Pref.GetInt("AdsCount", 0) + 1);
-                        op?.Apply();
+                        var editor = Function.Pref?.Edit();
+                        if (Function.Pref != null && editor != null)
+                            editor.PutInt("AdsCount", Function.Pref.GetInt("AdsCount", 0) + 1);
+                        editor?.Apply();
                     }
                     catch (Exception ) { }
                 }
@@ -191,8 +191,8 @@ namespace Wordpress.Activities
                 _mItemImage = string.IsNullOrWhiteSpace(Intent?.GetStringExtra("ImageFeed")) ? GetString(Resource.Drawable.striped_bg).AsMemory() : Intent!.GetStringExtra("ImageFeed")!.AsMemory();
                 RequestOptions options = new RequestOptions().CenterCrop().Placeholder(Resource.Drawable.loadingshap).Error(Resource.Drawable.striped_bg);
                 RequestOptions profileimage = new RequestOptions().CenterCrop().Placeholder(Resource.Drawable.loadingshap).Error(Resource.Drawable.authorpicture);
-                Glide.With((this ?? Microsoft.Maui.ApplicationModel.Platform.AppContext)!).Load(_mItemImage.ToString()).Apply(options).Override(500, 500).Into(_feedImage!);
-                Glide.With((this ?? Microsoft.Maui.ApplicationModel.Platform.AppContext)!).Load(Intent?.GetStringExtra("AuthorImage")).Apply(profileimage).Into(_authorImage!);
+                Glide.With(this).Load(_mItemImage.ToString()).Apply(options).Override(500, 500).Into(_feedImage!);
+                Glide.With(this).Load(Intent?.GetStringExtra("AuthorImage")).Apply(profileimage).Into(_authorImage!);
 
                 if (Intent?.GetStringExtra("Description")?.Trim() != null)
                 {
@@ -321,7 +321,7 @@ namespace Wordpress.Activities
         {
             try
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     SupportFinishAfterTransition();
                 }
@@ -390,9 +390,8 @@ namespace Wordpress.Activities
                     {
                         await Database.DeleteOneAsync(await Database.GetKeyByPostIdAsync(Intent?.GetStringExtra("PostId")).ConfigureAwait(false)).ConfigureAwait(false);
                     }
-                    catch (Exception add)
+                    catch (Exception ex)
                     {
-                        Exception ex = add;
                         _ = Task.Run(() => { return Function.SendEmail(this, " Mom Tips + App Error", ex.StackTrace); }).ConfigureAwait(false);
                         // The favourite is still saved, so it is neither reported removed nor shown as such.
                         return;
@@ -404,7 +403,7 @@ namespace Wordpress.Activities
                             if (_rootView != null)
                                 Snackbar.Make(_rootView, Resource.String.removed, Snackbar.LengthShort)?.Show();
                         }
-                        catch (Exception ) { Toast.MakeText((this ?? Microsoft.Maui.ApplicationModel.Platform.AppContext)!, Resource.String.removed, ToastLength.Long)?.Show(); }
+                        catch (Exception ) { Toast.MakeText(this, Resource.String.removed, ToastLength.Long)?.Show(); }
                     });
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
@@ -415,9 +414,8 @@ namespace Wordpress.Activities
                     });
                 }
             }
-            catch (Exception all)
+            catch (Exception ex)
             {
-                Exception ex = all;
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
                     try
@@ -425,7 +423,7 @@ namespace Wordpress.Activities
                         if (_rootView != null)
                             Snackbar.Make(_rootView, ex.Message, Snackbar.LengthShort)?.Show();
                     }
-                    catch (Exception ) { Toast.MakeText((this ?? Microsoft.Maui.ApplicationModel.Platform.AppContext)!, ex.Message, ToastLength.Long)?.Show(); }
+                    catch (Exception ) { Toast.MakeText(this, ex.Message, ToastLength.Long)?.Show(); }
                 });
             }
         }
@@ -457,8 +455,8 @@ namespace Wordpress.Activities
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             MenuInflater!.Inflate(Resource.Menu.details_feed_menu, menu);
-            if (menu is MenuBuilder sss)
-                sss.SetOptionalIconsVisible(true);
+            if (menu is MenuBuilder menuBuilder)
+                menuBuilder.SetOptionalIconsVisible(true);
             return true;
         }
         public override bool OnOptionsItemSelected(IMenuItem item)
@@ -475,31 +473,31 @@ namespace Wordpress.Activities
                     Function.ShareAppFunction(this, 0, $"{Resources?.GetString(Resource.String.fba)}/?p={_mPostId}", Intent?.GetStringExtra("Title")!);
                     break;
                 case Resource.Id.textSize:
-                    FontSize ss = new FontSize();
-                    ss.SetListener(this);
-                    ss.Show(SupportFragmentManager, "dialog");
+                    FontSize fontSize = new FontSize();
+                    fontSize.SetListener(this);
+                    fontSize.Show(SupportFragmentManager, "dialog");
                     break;
                 case Resource.Id.speaker:
                     {
                         Bundle bundle = new Bundle();
                         bundle.PutString("postTitle", Intent?.GetStringExtra("Title"));
                         bundle.PutString("postContent", Intent?.GetStringExtra("Description"));
-                        Speech _speechFragment = new Speech
+                        Speech speech = new Speech
                         {
                             Arguments = bundle
                         };
-                        _speechFragment.Show(SupportFragmentManager, _speechFragment.Tag!);
+                        speech.Show(SupportFragmentManager, speech.Tag!);
                     }
                     break;
                 case Resource.Id.comment:
                     {
                         Bundle bundle = new Bundle();
                         bundle.PutString("PostID", _mPostId.ToString());
-                        Comments bs = new Comments
+                        Comments comments = new Comments
                         {
                             Arguments = bundle
                         };
-                        bs.Show(SupportFragmentManager, bs.Tag!);
+                        comments.Show(SupportFragmentManager, comments.Tag!);
                     }
                     break;
                 case Resource.Id.hi:

@@ -24,7 +24,7 @@ namespace Android.Content.Res
 
 namespace Android.OS
 {
-	public enum BuildVersionCodes { UpsideDownCake = 34 }
+	public enum BuildVersionCodes { Lollipop = 21, UpsideDownCake = 34 }
 
 	public static partial class Build
 	{
