@@ -243,13 +243,13 @@ public class NewsSliderAdapter : ListViewAdapter
 
                     // Direction is decided from the post body and goes into the body's dir
                     // attribute.
-                    var ro = Function.IsRtl(p?.Content?.Rendered.AsMemory()) ? "RTL".AsMemory() : "LTR".AsMemory();
+                    var dir = Function.IsRtl(p?.Content?.Rendered.AsMemory()) ? "RTL".AsMemory() : "LTR".AsMemory();
                     // NightMode gives white text, otherwise black.
                     var color = Function.Pref.GetBoolean("NightMode", false)
                         ? "#FFFFFF".AsMemory()
                         : "#000000".AsMemory();
                     var header = (
-                        $"<html><head><style type =\"text/css\">@font-face {{font-family: 'Hacen Algeria Bd'; src: url('file:///{Platform.AppContext.GetString(Resource.Font.al_mohanad)}');}}body{{color:{color};font-family: 'Hacen Algeria Bd';}}</style></head><body dir=\"{ro}\"></br><b><p style='font-family:Hacen Algeria Bd;'><center>")
+                        $"<html><head><style type =\"text/css\">@font-face {{font-family: 'Hacen Algeria Bd'; src: url('file:///{Platform.AppContext.GetString(Resource.Font.al_mohanad)}');}}body{{color:{color};font-family: 'Hacen Algeria Bd';}}</style></head><body dir=\"{dir}\"></br><b><p style='font-family:Hacen Algeria Bd;'><center>")
                         .AsMemory();
 
                     // Links in the body go through the parser; if it throws, the raw HTML is used,
@@ -331,10 +331,10 @@ public class NewsSliderAdapter : ListViewAdapter
                         {
                             // The value written is the current stored count plus one; Apply saves
                             // it to disk without blocking this thread.
-                            var ISharedPreferencesEditor = Function.Pref?.Edit();
-                            ISharedPreferencesEditor?.PutInt("SwipeAdsCount",
+                            var editor = Function.Pref?.Edit();
+                            editor?.PutInt("SwipeAdsCount",
                                 Function.Pref.GetInt("SwipeAdsCount", 0) + 1);
-                            ISharedPreferencesEditor?.Apply();
+                            editor?.Apply();
                         }
                         catch (Exception)
                         {
@@ -464,10 +464,9 @@ public class NewsSliderAdapter : ListViewAdapter
                         }
                         catch (Exception e)
                         {
-                            var x = e;
                             // The stack trace is sent on a pool thread so the tap handler does not
                             // wait for it.
-                            Task.Run(() => Function.SendEmail(_context, " Mom Tips + App Error", x.StackTrace));
+                            Task.Run(() => Function.SendEmail(_context, " Mom Tips + App Error", e.StackTrace));
                         }
                     }
 
