@@ -48,10 +48,7 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
 
     public static LiveScores NewInstance()
     {
-        LiveScores frag = new();
-        Bundle bundle = new();
-        frag.Arguments = bundle;
-        return frag;
+        return new LiveScores { Arguments = new Bundle() };
     }
 
     public override void OnCreate(Bundle savedInstanceState)
@@ -94,7 +91,6 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
         _cardMessage = inflate?.FindViewById<LinearLayout>(Resource.Id.cardMessage);
         _txtMessage = inflate?.FindViewById<MaterialTextView>(Resource.Id.txtMessage);
         _txtButton = inflate?.FindViewById<MaterialTextView>(Resource.Id.txtButton);
-        _mAdView = inflate?.FindViewById<AdView>(Resource.Id.banner);
         _swipeRefreshLayout = inflate?.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
         if (_swipeRefreshLayout != null)
         {
@@ -135,9 +131,8 @@ public class LiveScores : AndroidX.Fragment.App.Fragment, SwipeRefreshLayout.IOn
             // IsNotConnected is negated here, so this branch is the online path.
             if (!Function.IsNotConnected())
             {
-                List<LiveScoreModel> getLiveScores = await GetLiveScores().ConfigureAwait(false);
-                // The "S" and 8 arguments are passed through to GetJson.UpdateUi unchanged.
-                GetJson.UpdateUi(_activity, "S", getLiveScores, _shimmerText, _mRecyclerView, _cardMessage, 8);
+                List<LiveScoreModel> liveScores = await GetLiveScores().ConfigureAwait(false);
+                GetJson.UpdateUi(_activity, "S", liveScores, _shimmerText, _mRecyclerView, _cardMessage, ViewStates.Gone);
             }
             else
             {

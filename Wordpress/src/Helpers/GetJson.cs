@@ -38,12 +38,12 @@ namespace Wordpress.Helpers
         }
 
         /// <summary>
-        /// Puts the loaded scores on the list and shows it, the card taking cardState (8 is Gone);
+        /// Puts the loaded scores on the list and shows it, the card taking cardState;
         /// with no scores the card shows the no-matches text instead. The shimmer stops either way.
         /// kind names the list's content ("S": scores).
         /// </summary>
         public static void UpdateUi(FragmentActivity activity, string kind, IList items, ShimmerFrameLayout shimmer,
-            RecyclerView list, LinearLayout card, int cardState)
+            RecyclerView list, LinearLayout card, ViewStates cardState)
         {
             MainThread.BeginInvokeOnMainThread(() =>
             {
@@ -52,7 +52,7 @@ namespace Wordpress.Helpers
                     if (items?.Count > 0)
                     {
                         list?.SetAdapter(new LiveScoreAdapter(activity, items));
-                        UIupdater(shimmer, ViewStates.Gone, list, ViewStates.Visible, card, (ViewStates)cardState);
+                        UIupdater(shimmer, ViewStates.Gone, list, ViewStates.Visible, card, cardState);
                     }
                     else
                     {
