@@ -231,7 +231,7 @@ public class LiveScoresDetails : BottomSheetDialogFragment
 		try
 		{
 			base.OnDetach();
-			((Activity)_activity).Title = _activity.GetString(Resource.String.app_name);
+			_activity.Title = _activity.GetString(Resource.String.app_name);
 		}
 		catch (Exception)
 		{

@@ -141,7 +141,7 @@ namespace Wordpress.Fragments
             edit?.Apply();
         }
 
-        private void _swipeRight_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+        private void SwipeRight_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
             var edit = Function.Pref.Edit();
             edit?.PutBoolean("ISwipeRight", _swipeRight.Checked);
@@ -222,7 +222,7 @@ namespace Wordpress.Fragments
             _dayNightBtn.CheckedChange += DayNightBtn_CheckedChange;
             _wifiOnly.CheckedChange += WifiOnly_CheckedChange;
             _bigCardsBtn.CheckedChange += BigCardsBtn_CheckedChange;
-            _swipeRight.CheckedChange += _swipeRight_CheckedChange;
+            _swipeRight.CheckedChange += SwipeRight_CheckedChange;
             _plusBtn.Click += PlusBtn_Click;
             _minusBtn.Click += MinusBtn_Click;
 
@@ -245,7 +245,7 @@ namespace Wordpress.Fragments
             _dayNightBtn.CheckedChange -= DayNightBtn_CheckedChange;
             _wifiOnly.CheckedChange -= WifiOnly_CheckedChange;
             _bigCardsBtn.CheckedChange -= BigCardsBtn_CheckedChange;
-            _swipeRight.CheckedChange -= _swipeRight_CheckedChange;
+            _swipeRight.CheckedChange -= SwipeRight_CheckedChange;
             _plusBtn.Click -= PlusBtn_Click;
             _minusBtn.Click -= MinusBtn_Click;
 
